@@ -41,7 +41,7 @@ namespace UnityEngine
         // Calls the named method, public or private, on every component that has it.
         public void SendMessage(string methodName)
         {
-            foreach (Component component in components.ToList())
+            foreach (Component component in components)
             {
                 MethodInfo method = component.GetType().GetMethod(methodName,
                     BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, Type.EmptyTypes);
