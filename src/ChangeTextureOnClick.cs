@@ -6,6 +6,7 @@ public class ChangeTextureOnClick : MonoBehaviour
     public Texture2D[] textures; // Массив текстур
     private int currentIndex = 0; // Текущий индекс
     private SpriteRenderer objectRenderer;
+    private Sprite createdSprite; // Спрайт прошлого клика
 
     void Start()
     {
@@ -28,11 +29,13 @@ public class ChangeTextureOnClick : MonoBehaviour
                 AddScorePoint(); // Добавляем очко при полном цикле
             }
             // A fresh sprite is built on every click, sized to the whole texture with a centred
-            // pivot.
+            // pivot; the previous click's sprite is destroyed.
             Sprite newSprite = Sprite.Create(textures[currentIndex],
                 new Rect(0, 0, textures[currentIndex].width, textures[currentIndex].height),
                 new Vector2(0.5f, 0.5f));
             objectRenderer.sprite = newSprite;
+            Destroy(createdSprite);
+            createdSprite = newSprite;
         }
     }
 

@@ -6,16 +6,23 @@ public class RandomPanelButton : MonoBehaviour
 
     public void TryShowRandomPanel()
     {
-        // Reads the same key ScoreCounter writes, bypassing its cached value, so an open counter
-        // shows the old score.
-        int currentScore = PlayerPrefs.GetInt("PlayerScore", 0);
+        // An open ScoreCounter holds the score, so the point is spent through it; else from the saved key.
+        ScoreCounter scoreCounter = FindObjectOfType<ScoreCounter>();
+        int currentScore = scoreCounter != null ? scoreCounter.GetCurrentScore() : PlayerPrefs.GetInt("PlayerScore", 0);
         
         // Costs exactly one point; with zero points nothing is spent or shown.
         if (currentScore >= 1) // Проверяем наличие 1 очка
         {
             // Списываем 1 очко
-            PlayerPrefs.SetInt("PlayerScore", currentScore - 1);
-            PlayerPrefs.Save();
+            if (scoreCounter != null)
+            {
+                scoreCounter.SubtractScore(1);
+            }
+            else
+            {
+                PlayerPrefs.SetInt("PlayerScore", currentScore - 1);
+                PlayerPrefs.Save();
+            }
             
             // Открываем случайную панель
             OpenRandomPanel();

@@ -50,7 +50,15 @@ namespace UnityEngine
         }
     }
 
-    public class Component
+    public class Object
+    {
+        // Nothing native to free here: the garbage collector takes the managed object.
+        public static void Destroy(Object obj)
+        {
+        }
+    }
+
+    public class Component : Object
     {
         public GameObject gameObject { get; internal set; }
 
@@ -167,7 +175,7 @@ namespace UnityEngine
         }
     }
 
-    public class Sprite
+    public class Sprite : Object
     {
         public Texture2D texture { get; private set; }
 

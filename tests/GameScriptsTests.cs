@@ -96,6 +96,11 @@ public class GameScriptsTests
         button.TryShowRandomPanel();
         Assert.Equal(1, PlayerPrefs.GetInt("PlayerScore", 0));
         Assert.Single(button.panels, panel => panel.activeSelf);
+
+        ScoreCounter score = StartedScore(1);
+        button.TryShowRandomPanel();
+        score.AddScore(1);
+        Assert.Equal(1, PlayerPrefs.GetInt("PlayerScore", 0));
     }
 
     [Fact]
